@@ -270,6 +270,7 @@ public class inappurchase : MonoBehaviour {
     public void watchVideo()
 	{
 		Play_ButtonClickSound ();
+		ShowAd ();
 	}
 	public void OK()
 	{
@@ -302,7 +303,7 @@ public class inappurchase : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// No case grants anything, so a finished ad unlocks nothing through this path.
+	/// A finished ad unlocks the shown vehicle; a skipped or failed one relocks it.
 	/// </summary>
 	private void AdCallbackhanler(UnityEngine.Advertisements.ShowResult result)
 	{
@@ -310,16 +311,19 @@ public class inappurchase : MonoBehaviour {
 		{
 		case (UnityEngine.Advertisements.ShowResult.Finished): 
 		{
+			RewardedVideoAdCompleted ();
 			break;
 		}
 		case (UnityEngine.Advertisements.ShowResult.Skipped):
 		{
 			Debug.Log ("Ad Skipped");
+			ifVideoNotWatched ();
 			break;
 		}
 		case (UnityEngine.Advertisements.ShowResult.Failed): 
 		{
 			Debug.Log ("Ad failed");
+			ifVideoNotWatched ();
 			break;
 		}
 		}
