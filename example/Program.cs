@@ -167,10 +167,10 @@ public static class Program
 		g.cam1 = new GameObject("Cam1");
 		g.cam2 = new GameObject("Cam2");
 		g.Player_1 = new[] { player.transform };
-		g.Player_pos = Enumerable.Range(1, 20).Select(n => Place("Spawn" + n, new Vector3(100 * (n - 1), 0, 0))).ToArray();
+		g.Player_pos = Enumerable.Range(1, 20).Select(n => Place("Spawn" + n, new Vector3(100 * n, 0, 0))).ToArray();
 		g.Current_player = Enumerable.Range(1, 3).Select(n => new GameObject("PlayerVehicle" + n)).ToArray();
-		Launchable("Car", new Vector3(10, 0, 0), player.transform);
-		Launchable("FarCar", new Vector3(0, 0, 60), player.transform);
+		Launchable("Car", new Vector3(110, 0, 0), player.transform);
+		Launchable("FarCar", new Vector3(100, 0, 60), player.transform);
 	}
 
 	static void HomeAndRestart(gameplay g, Canvas window)
@@ -217,11 +217,12 @@ public static class Program
 	static void Click(string name)
 	{
 		Button button = Engine.objects.Where(o => o.name == name).Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null && Pressable(b));
-		if (button == null)
+		if (button == null) {
 			Console.WriteLine(name + " can't be pressed");
-		else
-			button.onClick.Invoke();
-		Engine.Frame();
+			Engine.Frame();
+		} else {
+			Engine.Frame(button.onClick.Invoke);
+		}
 	}
 
 	static void Escape(string key)

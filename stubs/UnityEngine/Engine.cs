@@ -230,11 +230,16 @@ namespace UnityEngine
 			return objects.Where(o => o.activeInHierarchy).ToList();
 		}
 
-		/// <summary>One frame; a scene load asked for in it (or before it) takes place at its end.</summary>
-		public static void Frame()
+		/// <summary>
+		/// One frame, which first passes on the input, if any; a scene load asked for in it takes place
+		/// at its end.
+		/// </summary>
+		public static void Frame(Action input = null)
 		{
 			Time.deltaTime = frameSeconds * Time.timeScale;
 			time += Time.deltaTime;
+			if (input != null)
+				input();
 			StartNew();
 			foreach (MonoBehaviour behaviour in Behaviours())
 				if (Runs(behaviour))
