@@ -88,7 +88,7 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			Console.WriteLine("sound: plays " + (clip == null ? "nothing" : clip.name));
+			Console.WriteLine("sound: plays " + clip.name);
 		}
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
