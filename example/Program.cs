@@ -274,10 +274,10 @@ public static class Program
 
 	static Canvas CanvasOf(GameObject o)
 	{
-		for (Transform t = o.transform; t != null; t = t.parent)
-			if (t.GetComponent<Canvas>() != null)
-				return t.GetComponent<Canvas>();
-		return null;
+		Canvas canvas = null;
+		for (Transform t = o.transform; t != null && canvas == null; t = t.parent)
+			canvas = t.GetComponent<Canvas>();
+		return canvas;
 	}
 
 	static bool Pressable(Button button)

@@ -41,7 +41,7 @@ namespace UnityEngine
 
 		public static Component FindObjectOfType(Type type)
 		{
-			return Engine.Active().SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
+			return Engine.ActiveComponents().FirstOrDefault(type.IsInstanceOfType);
 		}
 
 		internal void Call(string method)
@@ -225,9 +225,10 @@ namespace UnityEngine
 			pending = index;
 		}
 
-		internal static List<GameObject> Active()
+		/// <summary>The components of the shown objects, as they stand now.</summary>
+		internal static List<Component> ActiveComponents()
 		{
-			return objects.Where(o => o.activeInHierarchy).ToList();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList();
 		}
 
 		/// <summary>
@@ -247,7 +248,7 @@ namespace UnityEngine
 			foreach (KeyValuePair<IEnumerator, double> routine in routines.ToList())
 				if (time >= routine.Value - 1e-6 && routines.Remove(routine))
 					Resume(routine.Key);
-			foreach (Rigidbody body in Active().SelectMany(o => o.components).OfType<Rigidbody>())
+			foreach (Rigidbody body in ActiveComponents().OfType<Rigidbody>())
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			Input.last = new HashSet<KeyCode>(Input.held);
 			if (pending >= 0)
@@ -266,7 +267,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Behaviours()
 		{
-			return Active().SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+			return ActiveComponents().OfType<MonoBehaviour>().ToList();
 		}
 
 		static bool Runs(MonoBehaviour behaviour)
