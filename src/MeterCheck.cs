@@ -14,6 +14,7 @@ public class MeterCheck : MonoBehaviour
 	gameplay gamobj;
 	
 	public Rigidbody rd;
+	bool launched;
 	
 	void Start ()
 	{
@@ -30,10 +31,11 @@ public class MeterCheck : MonoBehaviour
 		
 		if(dist < 15)
 		{
-			// The impulse repeats every frame until the coroutine clears the attack flag one
-			// second later.
-			if(joystick.attacktrig2 == true)
+			// The attack flag stays set until the coroutine clears it one second later, so
+			// launched keeps this object to one impulse.
+			if(joystick.attacktrig2 == true && !launched)
 			{
+				launched = true;
 				rd.AddForce(50f,15f,0f,ForceMode.Impulse);
 				StartCoroutine(wait());
 				

@@ -323,12 +323,13 @@ public class gameplay : MonoBehaviour {
 			leveltxt.text = levelsore.ToString ();
 			ForcTrig = false;
 		}
-		// GetKey is true every frame the key is held, so this reopens the pause window repeatedly;
-		// it does not set timeScale to 0 the way pausebutton does.
-		if (Input.GetKey(KeyCode.Escape))
+		// Like pausebutton, Escape pauses only while no start, success or fail window is showing,
+		// and stops time until ResumeButton.
+		if (Input.GetKey(KeyCode.Escape) && (successwind.enabled == false) && (failwind.enabled == false) && (Startcanvas.enabled == false))
 		{
 			pausewind.enabled = true;
 			joystick.SetActive(false);
+			Time.timeScale = 0;
 		}
 		if(civildead)
 		{

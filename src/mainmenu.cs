@@ -42,6 +42,8 @@ public class mainmenu : MonoBehaviour
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		Time.timeScale =1f;
 		volumeBtn = volumeBtn.GetComponent<Button> ();
+		if (AudioListener.volume == 0f)
+			volumeBtn.GetComponent<Image>().sprite = Resources.Load<Sprite>("off");
 		playbtn = playbtn.GetComponent<Button>();
 		morebtn = morebtn.GetComponent<Button>();
 		ratebtn = ratebtn.GetComponent<Button>();

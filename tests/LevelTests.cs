@@ -72,6 +72,13 @@ public class LevelTests : HostTest
 		Assert.DoesNotContain("\nCar ", later);
 		Assert.Contains("FarCar (100.0, 0.0, 60.0)", later);
 		Assert.Contains("text Score: 1\n", later);
+		Program.Start();
+		Play(1, "click OK");
+		GameObject car = Engine.objects.First(o => o.name == "Car");
+		car.transform.position = new Vector3(100, 0, 0);
+		Run("click Attack2", "wait 1.2");
+		Assert.Equal(50, car.GetComponent<Rigidbody>().velocity.x);
+		Assert.Contains("text Score: 1\n", Run("show"));
 	}
 
 	[Fact]
@@ -117,7 +124,12 @@ public class LevelTests : HostTest
 		string resumed = Run("click Resume", "wait 2", "show");
 		Assert.DoesNotContain("canvas Pause", resumed);
 		Assert.DoesNotContain(time, resumed);
-		Assert.Contains("canvas Pause", Run("key escape", "show"));
+		string escaped = Run("key escape", "show");
+		Assert.Contains("canvas Pause", escaped);
+		Assert.Equal(0, Time.timeScale);
+		time = Regex.Match(escaped, "text Time: \\d+").Value;
+		Assert.Contains(time, Run("wait 5", "show"));
+		Assert.DoesNotContain("canvas Pause", Run("click Resume", "wait 150", "key escape", "show"));
 	}
 
 	[Fact]
