@@ -101,141 +101,121 @@ public class gameplay : MonoBehaviour {
 			// Level An moves the player to Player_pos[n-1], so Player_pos needs 20 entries for
 			// A20.
 			Player_1[0].transform.position = Player_pos [0].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，150分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，150分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A2") {
 			MyTimer = 150f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [1].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，250分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，250分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A3") {
 			MyTimer = 350f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [2].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，350分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，350分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A4") {
 			MyTimer = 350f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [3].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，450分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，450分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A5") {
 			MyTimer = 350f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [4].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，570分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，570分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A6") {
 			MyTimer = 350f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [5].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，650分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，650分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A7") {
 			MyTimer = 350f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [6].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，750分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，750分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A8") {
 			MyTimer = 350f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [7].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，850分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，850分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A9") {
 			MyTimer = 350f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [8].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，950分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，950分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A10") {
 			MyTimer = 350f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [9].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，850分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，850分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A11") {
 			MyTimer = 600f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [10].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，950分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，950分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A12") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [11].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，950分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，950分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A13") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [12].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，950分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，950分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A14") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [13].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，1100分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，1100分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A15") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [14].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，1200分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，1200分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A16") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [15].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，1250分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，1250分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A17") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [16].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，1300分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，1300分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A18") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [17].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，1350分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，1350分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A19") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [18].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，1400分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，1400分完成任务";
 		}
 		if (MadLevelManager.MadLevel.arguments == "A20") {
 			MyTimer = 650f;
 			Startcanvas.enabled = true;
 			Player_1[0].transform.position = Player_pos [19].transform.position;
-			string scoreinfo = "摧毁能摧毁的一切，1500分完成任务";
-			lvl.text = scoreinfo;
+			lvl.text = "摧毁能摧毁的一切，1500分完成任务";
 		}
 		
 		
