@@ -48,8 +48,8 @@ public class gameplay : MonoBehaviour {
     public static bool AdOnes;
 
 	//通关状态
-	int j;
-	private bool fistfail;
+	int clearState;
+	private bool firstFail;
 
 	/// <summary>
 	/// Reads the level argument from the level manager to choose timer, spawn point and goal text;
@@ -58,7 +58,7 @@ public class gameplay : MonoBehaviour {
 	/// </summary>
 	void Start (){
 		MyAdsManager.Instance.ShowAd (MyAdsTypes.Banner, @"bannergame");
-		fistfail = true;
+		firstFail = true;
 		Time.timeScale=1;
 		audio = GetComponent<AudioSource>();
 		audio.volume = 1f;
@@ -280,11 +280,11 @@ public class gameplay : MonoBehaviour {
 		} 
 		else if (MyTimer<1)// End of time 
 		{
-			// Update keeps reaching this branch every frame once time runs out, so fistfail limits
+			// Update keeps reaching this branch every frame once time runs out, so firstFail limits
 			// the fail interstitial to one showing per scene load.
-			if (fistfail) {
+			if (firstFail) {
 				MyAdsManager.Instance.ShowAd (MyAdsTypes.Interstitial, "intervalmissionfail");
-				fistfail = false;
+				firstFail = false;
 			}
 
 			// Setting MyTimer to 0 keeps later frames inside this fail branch, and timeScale 0
@@ -328,166 +328,166 @@ public class gameplay : MonoBehaviour {
 		// Each goal here has to agree with the number in the matching start-screen text in Start,
 		// which is written separately.
 		if(MadLevelManager.MadLevel.arguments=="A1"){//过关
-			// j latches after the first success so waitsuccess starts once; without it the
+			// clearState latches after the first success so waitsuccess starts once; without it the
 			// coroutine would restart every frame while the score stays above the goal.
-			if(levelsore >=150 && j==0)//条件
+			if(levelsore >=150 && clearState==0)//条件
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A2"){//过关
-			if(levelsore >=250 && j==0)
+			if(levelsore >=250 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A3"){//过关
-			if(levelsore >=350 && j==0)
+			if(levelsore >=350 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A4"){//过关
-			if(levelsore >=450 && j==0)
+			if(levelsore >=450 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A5"){//过关
-			if(levelsore >=570 && j==0)
+			if(levelsore >=570 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A6"){//过关
-			if(levelsore >=650 && j==0)
+			if(levelsore >=650 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A7"){//过关
-			if(levelsore >=750 && j==0)
+			if(levelsore >=750 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A8"){//过关
-			if(levelsore >=850 && j==0)
+			if(levelsore >=850 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A9"){//过关
-			if(levelsore >=950 && j==0)
+			if(levelsore >=950 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		// A10's goal of 850 is lower than A9's 950; it matches the 850 shown on A10's start text,
 		// so the two must be edited together.
 		if(MadLevelManager.MadLevel.arguments=="A10"){//过关
-			if(levelsore >=850 && j==0)
+			if(levelsore >=850 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A11"){//过关
-			if(levelsore >=950 && j==0)
+			if(levelsore >=950 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A12"){//过关
-			if(levelsore >=950 && j==0)
+			if(levelsore >=950 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A13"){//过关
-			if(levelsore >=950 && j==0)
+			if(levelsore >=950 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A14"){//过关
-			if(levelsore >=1100 && j==0)
+			if(levelsore >=1100 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A15"){//过关
-			if(levelsore >=1200 && j==0)
+			if(levelsore >=1200 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A16"){//过关
-			if(levelsore >=1250 && j==0)
+			if(levelsore >=1250 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A17"){//过关
-			if(levelsore >=1300 && j==0)
+			if(levelsore >=1300 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A18"){//过关
-			if(levelsore >=1350 && j==0)
+			if(levelsore >=1350 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A19"){//过关
-			if(levelsore >=1400 && j==0)
+			if(levelsore >=1400 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
 		if(MadLevelManager.MadLevel.arguments=="A20"){//过关
-			if(levelsore >=1500 && j==0)
+			if(levelsore >=1500 && clearState==0)
 			{
 				StartCoroutine(waitsuccess());
-				j = 1;
+				clearState = 1;
 			}
 		}
 
