@@ -38,8 +38,8 @@ public class inappurchase : MonoBehaviour {
 
 	public static inappurchase ap;
 	int scorecount;
-	int p;
-	int q;
+	int current;
+	int previous;
 
 	void Start () {
 		ap = this;
@@ -90,26 +90,27 @@ public class inappurchase : MonoBehaviour {
 	
 	public void nextteam (){
 		Play_ButtonClickSound ();
-		// p is 0, 1 or 2 here, so the step stops at the last vehicle; p and count move together.
-		if (p<2 ||p==0) {
-			p=p+1;
-			q=p-1;
+		// current is 0, 1 or 2 here, so the step stops at the last vehicle; current and count move
+		// together.
+		if (current<2 ||current==0) {
+			current=current+1;
+			previous=current-1;
 			count=count+1;
 			Debug.Log(count);
 			buy.gameObject.SetActive(false);
 			play.gameObject.SetActive(true);
-			// Show the new vehicle before hiding the previous one; q is always the one just left.
-			bikes[p].SetActive(true);
-			bikes[q].SetActive(false);
+			// Show the new vehicle before hiding previous, always the one just left.
+			bikes[current].SetActive(true);
+			bikes[previous].SetActive(false);
 	}
 		
 	}
 	
 	public void backteam (){
 		Play_ButtonClickSound ();
-		if (p>0) {
-			p=p-1;
-			q=p+1;
+		if (current>0) {
+			current=current-1;
+			previous=current+1;
 			count--;
 			Debug.Log(count);
 			
@@ -117,8 +118,8 @@ public class inappurchase : MonoBehaviour {
 			play.gameObject.SetActive(true);
 			
 
-			bikes[p].SetActive(true);
-			bikes[q].SetActive(false);
+			bikes[current].SetActive(true);
+			bikes[previous].SetActive(false);
 		}
 		
 	}
@@ -294,7 +295,7 @@ public class inappurchase : MonoBehaviour {
 	public void ShowAd(string zone = "rewardedVideo")
 	{
 		ShowOptions options = new ShowOptions ();
-		options.resultCallback = AdCallbackhanler;
+		options.resultCallback = AdCallbackHandler;
 		
 		if(Advertisement.IsReady (zone)) 
 		{
@@ -305,7 +306,7 @@ public class inappurchase : MonoBehaviour {
 	/// <summary>
 	/// A finished ad unlocks the shown vehicle; a skipped or failed one relocks it.
 	/// </summary>
-	private void AdCallbackhanler(UnityEngine.Advertisements.ShowResult result)
+	private void AdCallbackHandler(UnityEngine.Advertisements.ShowResult result)
 	{
 		switch (result) 
 		{
