@@ -56,7 +56,7 @@ public class LevelTests : HostTest
 	}
 
 	[Fact]
-	public void CiviliansLampostsAndLaunchesScore()
+	public void CiviliansAndLamppostsScore()
 	{
 		Assert.Contains("text Score: 46", Play(1, "click OK", "civilian", "civilian", "lamppost", "show"));
 	}
